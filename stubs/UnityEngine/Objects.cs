@@ -30,8 +30,7 @@ namespace UnityEngine {
 		/// Given a component, it keeps that component's object.
 		/// </summary>
 		public static void DontDestroyOnLoad (Object target) {
-			Component component = target as Component;
-			(component != null ? component.gameObject : (GameObject)target).keptOnLoad = true;
+			((Component)target).gameObject.keptOnLoad = true;
 		}
 	}
 
@@ -71,7 +70,7 @@ namespace UnityEngine {
 		public Transform transform { get { return GetComponent<Transform> (); } }
 
 		public T AddComponent<T> () where T : Component, new() {
-			T component = new T { gameObject = this, name = name };
+			T component = new T { gameObject = this };
 			components.Add (component);
 			Host.Call (component, "Awake");
 			return component;
