@@ -13,7 +13,7 @@ static class Program {
 	private static readonly Vector3 teddyBear = new Vector3 (1021, 0.5f, 915);
 
 	static void Main (string[] args) {
-		UnityEngine.Random.seed = 1105; // The child's watcher events come 30 and 34 s in.
+		UnityEngine.Random.seed = 1105; // The child's watcher events are due 30 and 34 s in.
 
 		// The intro level: the type manager, and an animation that loads "fxtest" when it ends.
 		new GameObject ("typeManager") { tag = "typeManager" }.AddComponent<gameTypeCheck> ().buttonType = args.Length > 0 ? int.Parse (args[0]) : 1;

@@ -64,6 +64,7 @@ public class InnerChild : MonoBehaviour {
 	{
 		timeForNoBlink -= Time.deltaTime;
 		timeForOpenEyes -= Time.deltaTime;
+		gracePeriod -= Time.deltaTime;
 
 		// The reference only resets after a 20-unit change. From 100 the warning fires past 120
 		// and the praise below 80, and each retreat of 20 costs 10 sanity.
@@ -82,15 +83,14 @@ public class InnerChild : MonoBehaviour {
 		}
 
 		// Each expiry toggles the flag, so one expiry starts the event and the next, 20 to 39
-		// seconds later, ends it.
+		// seconds later, ends it. While the other event is on, the expiry only postpones.
 		if (timeForNoBlink <= 0) // If it's time for a "Watchers" event (no blinking)..
 		{
 			if (!canPlayerOpenEyes) // Set a few seconds later if another event is happening at the same time.
 			{
 				timeForNoBlink = Random.Range(20,40);
 			}
-
-			if (canPlayerBlink) // If player can blink, start no blink event.
+			else if (canPlayerBlink) // If player can blink, start no blink event.
 			{
 				Debug.Log ("DON'T BLINK!"); 
 				master.ShowSubtitle("No blinking.. They'll get you.");
@@ -111,8 +111,7 @@ public class InnerChild : MonoBehaviour {
 			{
 				timeForOpenEyes = Random.Range(20,40);
 			}
-
-			if (canPlayerOpenEyes) 
+			else if (canPlayerOpenEyes) 
 			{
 				Debug.Log ("DON'T OPEN YOUR EYES!");
 				master.ShowSubtitle ("Can you get there with your eyes closed..?");
@@ -127,9 +126,8 @@ public class InnerChild : MonoBehaviour {
 			timeForOpenEyes = Random.Range (20,40);
 		}
 
-		// This is checked every frame, so holding blink during the event costs 10 sanity per
-		// frame, not once.
-		if (!canPlayerBlink && player.GetComponent<Player> ().blinking) // Player cannot blink but pressed the blink button.
+		// Each punishment is followed by a grace period of 2 seconds with none.
+		if (!canPlayerBlink && player.GetComponent<Player> ().blinking && gracePeriod <= 0) // Player cannot blink but pressed the blink button.
 		{
 			player.GetComponent<Player>().DampenSanity(10); // Punish the player for doing so.
 			gracePeriod = 2; // Allow some time to recover or react.
@@ -138,15 +136,15 @@ public class InnerChild : MonoBehaviour {
 		if (!canPlayerOpenEyes) // Player cannot open eyes..
 		{
 			// Either eye being open counts.
-			if (player.GetComponent<Player>().leftOpen || player.GetComponent<Player>().rightOpen) // But if the player opens an eye while it's closed..
+			if ((player.GetComponent<Player>().leftOpen || player.GetComponent<Player>().rightOpen) && gracePeriod <= 0) // But if the player opens an eye while it's closed..
 			{
 				gracePeriod = 2; // Allow some time to recover or react.
 				player.GetComponent<Player>().DampenSanity(10); // Punish the player
 			}
 		}
 
-		// Reaching within 40 units of the target advances the stage.
-		if (Vector3.Distance (master.player.transform.position, currentTarget) <= 40)
+		// Reaching within 40 units of stage 9's target advances to stage 10, the last.
+		if (stage < 10 && Vector3.Distance (master.player.transform.position, currentTarget) <= 40)
 		{
 			this.GoalMet (); // If the player is close enough to the target. Arbitrarily chosen number to stop the player's screen from constantly siding to the point during the fade out.
 
@@ -163,13 +161,12 @@ public class InnerChild : MonoBehaviour {
 		case 10: // Child speech.
 			if (stage9Outro != null)
 			{
-				audioS.clip = stage9Outro;
-				audioS.Play();
+				audioS.PlayOneShot(stage9Outro); // A one-shot, so the intro's clip below doesn't cut it off.
 
 				if (stage10Intro != null)
 				{
 					audioS.clip = stage10Intro;
-					audioS.PlayScheduled(stage9Outro.length);
+					audioS.PlayScheduled(AudioSettings.dspTime + stage9Outro.length);
 				}
 				else
 					Debug.Log("Stage 10 Intro Would Play Here.");

@@ -3,6 +3,7 @@ using UnityEngine;
 using Xunit;
 
 public class InnerChildTests : SceneTest {
+	private static readonly FieldInfo timeForOpenEyes = typeof (InnerChild).GetField ("timeForOpenEyes", BindingFlags.Instance | BindingFlags.NonPublic);
 	private readonly Player player;
 	private readonly InnerChild child;
 
@@ -34,7 +35,8 @@ public class InnerChildTests : SceneTest {
 	}
 
 	[Fact]
-	public void WatcherEventsPunishTheWrongEyes () {
+	public void WatcherEventsPunishTheWrongEyesOnceAGracePeriod () {
+		Frames (40); // The first 4 seconds are a grace period.
 		child.timeForNoBlink = 0;
 		Frames (1);
 		Assert.Equal ("No blinking.. They'll get you.", Subtitle ());
@@ -43,26 +45,43 @@ public class InnerChildTests : SceneTest {
 		Assert.Equal (100, player.sanity);
 		OVR_GamepadController_SetAxis (5, 1);
 		Frames (2);
-		Assert.True (player.sanity < 100);
+		Assert.Equal (90, player.sanity);
+		Frames (20);
+		Assert.Equal (80, player.sanity);
 		child.timeForNoBlink = 0;
 		Frames (1);
 		int sanity = player.sanity;
-		Frames (2);
+		Frames (25);
 		Assert.Equal (sanity, player.sanity);
 
-		FieldInfo timeForOpenEyes = typeof (InnerChild).GetField ("timeForOpenEyes", BindingFlags.Instance | BindingFlags.NonPublic);
 		timeForOpenEyes.SetValue (child, 0f);
 		Frames (2);
 		Assert.Equal ("Can you get there with your eyes closed..?", Subtitle ());
 		Assert.Equal (sanity, player.sanity);
 		OVR_GamepadController_SetAxis (5, 0);
-		Frames (2);
-		Assert.True (player.sanity < sanity);
+		Frames (20);
+		Assert.Equal (sanity - 10, player.sanity);
 		timeForOpenEyes.SetValue (child, 0f);
 		Frames (1);
 		sanity = player.sanity;
-		Frames (2);
+		Frames (25);
 		Assert.Equal (sanity, player.sanity);
+	}
+
+	[Fact]
+	public void WatcherEventsWaitForEachOther () {
+		child.timeForNoBlink = 0;
+		Frames (1);
+		timeForOpenEyes.SetValue (child, 0f);
+		Frames (1);
+		Assert.Equal ("No blinking.. They'll get you.", Subtitle ());
+		child.timeForNoBlink = 0;
+		Frames (1);
+		timeForOpenEyes.SetValue (child, 0f);
+		Frames (1);
+		child.timeForNoBlink = 0;
+		Frames (1);
+		Assert.Equal ("Can you get there with your eyes closed..?", Subtitle ());
 	}
 
 	[Theory]
@@ -77,7 +96,8 @@ public class InnerChildTests : SceneTest {
 		MoveTo (880);
 		Assert.Equal ("Now go to [WHATEVER WE CALL THE BUILDING]. I have a surprise for you.", Subtitle ());
 		if (withClips) {
-			Assert.Contains ("[sound] InnerChild: stage9Outro\n", output.ToString ().Replace ("\r", ""));
+			Assert.Contains ("[sound] InnerChild: stage9Outro\n[sound] InnerChild: stage10Intro (in 5 s)\n", output.ToString ().Replace ("\r", ""));
+			Assert.DoesNotContain ("cut off", output.ToString ());
 			Assert.Same (intro, child.gameObject.GetComponent<AudioSource> ().lastPlayed);
 		} else
 			Assert.Contains ("Stage 9 Outro Would Play Here.", output.ToString ());

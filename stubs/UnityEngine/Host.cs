@@ -14,6 +14,7 @@ namespace UnityEngine {
 
 		public static void Frame (float deltaTime) {
 			Time.deltaTime = deltaTime;
+			AudioSettings.dspTime += deltaTime;
 			// Objects made or destroyed during the frame take effect in the next one.
 			List<Component> live = scene.SelectMany (o => o.components).ToList ();
 			foreach (Component component in live.Where (c => !c.started)) {

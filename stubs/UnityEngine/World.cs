@@ -133,17 +133,39 @@ namespace UnityEngine {
 		}
 	}
 
+	public static class AudioSettings {
+		/// <summary>
+		/// The sound clock: the seconds of the frames run so far.
+		/// </summary>
+		public static double dspTime { get; internal set; }
+	}
+
+	/// <summary>
+	/// Plays one clip at a time, so a new one cuts off the clip still playing; one-shots play beside it.
+	/// </summary>
 	public class AudioSource : Behaviour {
 		public AudioClip clip;
 		public AudioClip lastPlayed;
+		private double playingUntil;
 
 		public void Play () {
-			PlayScheduled (0);
+			PlayScheduled (AudioSettings.dspTime);
 		}
 
+		/// <summary>
+		/// Starts the clip at a time on AudioSettings.dspTime, at once if that time has passed.
+		/// </summary>
 		public void PlayScheduled (double time) {
+			if (playingUntil > AudioSettings.dspTime)
+				Console.WriteLine ("[sound] " + gameObject.name + ": " + lastPlayed.name + " cut off");
 			lastPlayed = clip;
-			Console.WriteLine ("[sound] " + gameObject.name + ": " + clip.name + (time > 0 ? " (in " + time + " s)" : ""));
+			double wait = Math.Max (0, time - AudioSettings.dspTime);
+			playingUntil = AudioSettings.dspTime + wait + clip.length;
+			Console.WriteLine ("[sound] " + gameObject.name + ": " + clip.name + (wait > 0 ? " (in " + Math.Round (wait, 2) + " s)" : ""));
+		}
+
+		public void PlayOneShot (AudioClip clip) {
+			Console.WriteLine ("[sound] " + gameObject.name + ": " + clip.name);
 		}
 	}
 }
