@@ -37,7 +37,7 @@ public class RightEyeCamera : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		axisRT = RightEyeCamera.GPC_GetAxis (5);
+		axisRT = RightEyeCamera.GPC_GetAxis ((int)Axis.RightTrigger);
 	}
 
 	//GUI for the right camera
@@ -48,15 +48,15 @@ public class RightEyeCamera : MonoBehaviour {
 		if (inverted == true) {
 			// With height 1000: trigger 0 gives lids of 500 and 500 (closed); trigger 0.5 gives 0
 			// and 250.
-			GUI.DrawTexture (new Rect (Screen.width / 2, 0, Screen.width, (screenHeight / 2)-GPC_GetAxis (5) * screenHeight ), textureLid);
-			GUI.DrawTexture (new Rect (Screen.width / 2, 0, Screen.width, (screenHeight / 2)-GPC_GetAxis (5) * (screenHeight / 2)), textureLid);
-			GUI.DrawTexture (new Rect (Screen.width / 2, Screen.height, Screen.width, -((screenHeight / 2)-GPC_GetAxis (5) * screenHeight)), textureLid);
-			GUI.DrawTexture (new Rect (Screen.width / 2, Screen.height, Screen.width, -((screenHeight / 2)-GPC_GetAxis (5) * (screenHeight / 2))), textureLid);
+			GUI.DrawTexture (new Rect (Screen.width / 2, 0, Screen.width, (screenHeight / 2)-GPC_GetAxis ((int)Axis.RightTrigger) * screenHeight ), textureLid);
+			GUI.DrawTexture (new Rect (Screen.width / 2, 0, Screen.width, (screenHeight / 2)-GPC_GetAxis ((int)Axis.RightTrigger) * (screenHeight / 2)), textureLid);
+			GUI.DrawTexture (new Rect (Screen.width / 2, Screen.height, Screen.width, -((screenHeight / 2)-GPC_GetAxis ((int)Axis.RightTrigger) * screenHeight)), textureLid);
+			GUI.DrawTexture (new Rect (Screen.width / 2, Screen.height, Screen.width, -((screenHeight / 2)-GPC_GetAxis ((int)Axis.RightTrigger) * (screenHeight / 2))), textureLid);
 		}if (inverted == false) {
-			GUI.DrawTexture (new Rect (Screen.width / 2, 0, Screen.width, GPC_GetAxis (5) * (screenHeight / 2)), textureLid);
-			GUI.DrawTexture (new Rect (Screen.width / 2, 0, Screen.width, GPC_GetAxis (5) * screenHeight), textureLid);
-			GUI.DrawTexture (new Rect (Screen.width / 2, Screen.height, Screen.width, -(GPC_GetAxis(5) * (screenHeight / 2) ) )  , textureLid);
-			GUI.DrawTexture (new Rect (Screen.width / 2, Screen.height, Screen.width, -(GPC_GetAxis(5) * screenHeight) )  , textureLid);
+			GUI.DrawTexture (new Rect (Screen.width / 2, 0, Screen.width, GPC_GetAxis ((int)Axis.RightTrigger) * (screenHeight / 2)), textureLid);
+			GUI.DrawTexture (new Rect (Screen.width / 2, 0, Screen.width, GPC_GetAxis ((int)Axis.RightTrigger) * screenHeight), textureLid);
+			GUI.DrawTexture (new Rect (Screen.width / 2, Screen.height, Screen.width, -(GPC_GetAxis((int)Axis.RightTrigger) * (screenHeight / 2) ) )  , textureLid);
+			GUI.DrawTexture (new Rect (Screen.width / 2, Screen.height, Screen.width, -(GPC_GetAxis((int)Axis.RightTrigger) * screenHeight) )  , textureLid);
 		}
 
 	}
