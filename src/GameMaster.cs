@@ -62,6 +62,6 @@ public class GameMaster : MonoBehaviour {
 		sub = s;
 		// Each character shows for 0.1 s, so a 30-character line lasts 3 s. A later call replaces
 		// both the text and the timer.
-		timeLeftForSub = (float)s.Length * 0.1f;
+		timeLeftForSub = s.Length * 0.1f;
 	}
 }
